@@ -375,6 +375,7 @@ namespace _quabeDex
 			this.AppDataFAQs.TabStop = true;
 			this.AppDataFAQs.Text = "Read FAQs";
 			this.AppDataFAQs.Visible = false;
+			this.AppDataFAQs.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.InstallFaq_LinkClicked);
 			// 
 			// AppDataErrImage
 			// 
@@ -534,6 +535,7 @@ namespace _quabeDex
 			this.ShortcutFAQs.TabStop = true;
 			this.ShortcutFAQs.Text = "Read FAQs";
 			this.ShortcutFAQs.Visible = false;
+			this.ShortcutFAQs.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.InstallFaq_LinkClicked);
 			// 
 			// ShortcutErrImage
 			// 
