@@ -609,6 +609,7 @@ namespace _quabeDex
 					InstallCheckLabel.ForeColor = System.Drawing.Color.Red;
 					InstallCheckLabel.Visible = true;
 					InstallErrImage.Visible = true;
+					InstallGoodImage.Visible = false;
 					InstallFaq.Visible = true;
 				}
 				else
@@ -627,6 +628,7 @@ namespace _quabeDex
 					RegistryCheckLabel.ForeColor = System.Drawing.Color.Red;
 					RegistryCheckLabel.Visible = true;
 					RegistryErrImage.Visible = true;
+					RegistryGoodImage.Visible = false;
 					RegistryFaq.Visible = true;
 				}
 				else
@@ -649,6 +651,7 @@ namespace _quabeDex
 					MainFolderCheckLabel.ForeColor = System.Drawing.Color.Red;
 					MainFolderCheckLabel.Visible = true;
 					FolderErrImage.Visible = true;
+					FolderGoodImage.Visible = false;
 					FolderFAQ.Visible = true;
 
 					//Call function for display option for remove folder
@@ -675,6 +678,7 @@ namespace _quabeDex
 					ServiceCheckLabel.ForeColor = System.Drawing.Color.Red;
 					ServiceCheckLabel.Visible = true;
 					ServiceErrImage.Visible = true;
+					ServiceGoodImage.Visible = false;
 					ServiceFAQ.Visible = true;
 				}
 				else
@@ -693,6 +697,7 @@ namespace _quabeDex
 					AssemblyCheckLabel.ForeColor = System.Drawing.Color.Red;
 					AssemblyCheckLabel.Visible = true;
 					AssemblyErrorImage.Visible = true;
+					AssemblyGoodImage.Visible = false;
 					AssemblyFaq.Visible = true;
 				}
 				else
@@ -711,6 +716,7 @@ namespace _quabeDex
 					AppDataCheckLabel.ForeColor = System.Drawing.Color.Red;
 					AppDataCheckLabel.Visible = true;
 					AppDataErrImage.Visible = true;
+					AppDataGoodImage.Visible = false;
 					AppDataFAQs.Visible = true;
 
 					//Call function for checking service are running or not.
@@ -735,6 +741,7 @@ namespace _quabeDex
 					ShortcutCheckLabel.ForeColor = System.Drawing.Color.Red;
 					ShortcutCheckLabel.Visible = true;
 					ShortcutErrImage.Visible = true;
+					ShortcutGoodImage.Visible = false;
 					ShortcutFAQs.Visible = true;
 
 					//Call function for checking service are running or not.
