@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 using _quabeDex;
 
@@ -175,8 +174,9 @@ namespace InstallUtil.Tests
 
 			for (int wait = 0; wait < 100 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < Rows.Length); wait++)
 				Thread.Sleep(100);
-			Assert.Equal(Rows.Length, File.ReadAllLines(opened).Length);
-			Assert.All(File.ReadAllLines(opened), line => Assert.EndsWith("www.vendor.example/support/installation-checker.html", line));
+			string[] lines = File.ReadAllLines(opened);
+			Assert.Equal(Rows.Length, lines.Length);
+			Assert.All(lines, line => Assert.EndsWith("www.vendor.example/support/installation-checker.html", line));
 		}
 
 		[Fact]
