@@ -798,6 +798,7 @@ namespace _quabeDex
 
 				if(l_RegistryKeyCU64 != null)
 				{
+					l_RegistryKeyCU64.Close();
 					return (true);
 				}
 
@@ -842,16 +843,17 @@ namespace _quabeDex
 			try
 			{
 				string serviceName = @"BRIVOLIA PhoneSystem";
-				ServiceController thisService = new ServiceController(serviceName);
-
-				// Any other status, such as StartPending, StopPending or Paused, returns false, so
-				// it counts the same as no service.
-				if ((thisService.Status.Equals(ServiceControllerStatus.Running))
-				    || (thisService.Status.Equals(ServiceControllerStatus.Stopped)))
+				using (ServiceController thisService = new ServiceController(serviceName))
 				{
-					return true;
+					// Any other status, such as StartPending, StopPending or Paused, returns false, so
+					// it counts the same as no service.
+					if ((thisService.Status.Equals(ServiceControllerStatus.Running))
+					    || (thisService.Status.Equals(ServiceControllerStatus.Stopped)))
+					{
+						return true;
+					}
+					return false;
 				}
-				return false;
 			}
 			catch (Exception)
 			{
@@ -871,6 +873,7 @@ namespace _quabeDex
 
 				if (l_RegistryKey64 != null)
 				{
+					l_RegistryKey64.Close();
 					string windowsfolderPath = System.Environment.GetEnvironmentVariable("windir");
 					string assemblyFolderPath = windowsfolderPath + @"\assembly\GAC_64\3cxpscomcpp2";
 
@@ -1031,8 +1034,7 @@ namespace _quabeDex
 				if (Directory.Exists(appDataFolderPath))
 				{
 					// The recursive delete removes everything beneath the folder. If it throws
-					// partway, the catch skips the rescan, so the rows keep showing the old
-					// result.
+					// partway, the catch rescans, so the rows show what is left.
 					Directory.Delete(appDataFolderPath, true);
 					// Rescanning refreshes every row, so the Remove link hides once the folder is
 					// gone.
@@ -1045,6 +1047,7 @@ namespace _quabeDex
 			}
 			catch(Exception)
 			{
+				Scan3CXComponent();
 			}
 		}
 
@@ -1069,6 +1072,7 @@ namespace _quabeDex
 			}
 			catch(Exception)
 			{
+				Scan3CXComponent();
 			}
 		}
 
@@ -1093,6 +1097,7 @@ namespace _quabeDex
 			}
 			catch(Exception)
 			{
+				Scan3CXComponent();
 			}
 		}
 
@@ -1138,7 +1143,7 @@ namespace _quabeDex
 
 					if(l_RegistryKeyCU64 != null)
 					{
-						l_RegistryKeyCU64.DeleteSubKeyTree(@"SOFTWARE\Wow6432Node\BRIVOLIA");
+						Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Wow6432Node\BRIVOLIA");
 						Scan3CXComponent();
 					}
 					else
@@ -1148,11 +1153,11 @@ namespace _quabeDex
 				else
 				{
 					RegistryKey l_RegistryKeyCU32 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BRIVOLIA\PhoneSystem");
-					RegistryKey l_RegistryKeyCU = Registry.LocalMachine.OpenSubKey(@"SOFTWARE");
+					RegistryKey l_RegistryKeyCU = Registry.LocalMachine.OpenSubKey(@"SOFTWARE", true);
 
 					if(l_RegistryKeyCU32 != null)
 					{
-						l_RegistryKeyCU.DeleteSubKeyTree(@"SOFTWARE\BRIVOLIA\PhoneSystem");
+						l_RegistryKeyCU.DeleteSubKeyTree(@"BRIVOLIA\PhoneSystem");
 						Scan3CXComponent();
 					}
 					else
