@@ -1078,16 +1078,16 @@ namespace _quabeDex
 
 		private void RemoveShortCutFolder()
 		{
-			string s1 = System.Environment.GetEnvironmentVariable("ALLUSERSPROFILE");
-			string s2 = Path.Combine(s1, "Start Menu");
-			string s3 = Path.Combine(s2, "Programs");
-			string s4 = Path.Combine(s3, "BRIVOLIA Phone System");
+			string allUsersProfile = System.Environment.GetEnvironmentVariable("ALLUSERSPROFILE");
+			string startMenuFolder = Path.Combine(allUsersProfile, "Start Menu");
+			string programsFolder = Path.Combine(startMenuFolder, "Programs");
+			string shortcutFolderPath = Path.Combine(programsFolder, "BRIVOLIA Phone System");
 			
 			try
 			{
-				if (Directory.Exists(s4))
+				if (Directory.Exists(shortcutFolderPath))
 				{
-					Directory.Delete(s4, true);
+					Directory.Delete(shortcutFolderPath, true);
 					Scan3CXComponent();
 				}
 				else
@@ -1105,14 +1105,14 @@ namespace _quabeDex
 		{
 			try
 			{
-				string s1 = System.Environment.GetEnvironmentVariable("ALLUSERSPROFILE");
+				string allUsersProfile = System.Environment.GetEnvironmentVariable("ALLUSERSPROFILE");
 				// Path.Combine throws when ALLUSERSPROFILE is unset. The catch below then reports
 				// the shortcut folder as found.
-				string s2 = Path.Combine(s1, "Start Menu");
-				string s3 = Path.Combine(s2, "Programs");
-				string s4 = Path.Combine(s3, "BRIVOLIA Phone System");
+				string startMenuFolder = Path.Combine(allUsersProfile, "Start Menu");
+				string programsFolder = Path.Combine(startMenuFolder, "Programs");
+				string shortcutFolderPath = Path.Combine(programsFolder, "BRIVOLIA Phone System");
 
-				if (Directory.Exists(s4))
+				if (Directory.Exists(shortcutFolderPath))
 				{
 					return (true);
 				}
