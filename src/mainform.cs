@@ -932,14 +932,14 @@ namespace _quabeDex
 		{
 			try
 			{
-				string programFolderPath = System.Environment.GetEnvironmentVariable("programfiles");
-				string programFolderAppLogin = programFolderPath + @"\BRIVOLIA PhoneSystem";
+				string programFileFolder = System.Environment.GetEnvironmentVariable("programfiles");
+				string programFolderPath = programFileFolder + @"\BRIVOLIA PhoneSystem";
 				
-				if (Directory.Exists(programFolderAppLogin))
+				if (Directory.Exists(programFolderPath))
 				{
-					programFolderAppLogin = programFolderPath + @"\BRIVOLIA PhoneSystem\Bin";
+					programFolderPath = programFileFolder + @"\BRIVOLIA PhoneSystem\Bin";
 
-					if (Directory.Exists(programFolderAppLogin))
+					if (Directory.Exists(programFolderPath))
 					{
 						return (true);
 					}
