@@ -794,11 +794,11 @@ namespace _quabeDex
 		{
 			try 
 			{
-				RegistryKey l_RegistryKeyCU64 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BRIVOLIA\PhoneSystem");
+				RegistryKey l_RegistryKeyProduct = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BRIVOLIA\PhoneSystem");
 
-				if(l_RegistryKeyCU64 != null)
+				if(l_RegistryKeyProduct != null)
 				{
-					l_RegistryKeyCU64.Close();
+					l_RegistryKeyProduct.Close();
 					return (true);
 				}
 
@@ -1139,9 +1139,9 @@ namespace _quabeDex
 
 				if (regKey64 != null)
 				{
-					RegistryKey l_RegistryKeyCU64 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\BRIVOLIA\PhoneSystem");
+					RegistryKey l_RegistryKeyProduct64 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\BRIVOLIA\PhoneSystem");
 
-					if(l_RegistryKeyCU64 != null)
+					if(l_RegistryKeyProduct64 != null)
 					{
 						Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Wow6432Node\BRIVOLIA");
 						Scan3CXComponent();
@@ -1152,12 +1152,12 @@ namespace _quabeDex
 				}
 				else
 				{
-					RegistryKey l_RegistryKeyCU32 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BRIVOLIA\PhoneSystem");
-					RegistryKey l_RegistryKeyCU = Registry.LocalMachine.OpenSubKey(@"SOFTWARE", true);
+					RegistryKey l_RegistryKeyProduct32 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BRIVOLIA\PhoneSystem");
+					RegistryKey l_RegistryKeySoftware = Registry.LocalMachine.OpenSubKey(@"SOFTWARE", true);
 
-					if(l_RegistryKeyCU32 != null)
+					if(l_RegistryKeyProduct32 != null)
 					{
-						l_RegistryKeyCU.DeleteSubKeyTree(@"BRIVOLIA\PhoneSystem");
+						l_RegistryKeySoftware.DeleteSubKeyTree(@"BRIVOLIA\PhoneSystem");
 						Scan3CXComponent();
 					}
 					else
